@@ -28,13 +28,15 @@ public partial class Program
 			At(0, -3, "scoreline", new Collider(), new score { score_txt = new("", shown = new() { text = "0" }), scor_var = new() })];
 	}
 
+	public static GameObject[] Spawned() => [.. GameObject.all.Where(o => o.name.EndsWith("(Clone)"))];
+
 	// One typed line (see README.md), then 1.7 s of frames.
 	public static string Step(string line)
 	{
 		if (line.Split(' ') is [var a, var b] && float.TryParse(a, out var x) && float.TryParse(b, out var y)) Input.tap = new() { x = x, y = y };
 		else if (GameObject.Find(line)?.GetComponent<Collider>() is { } car) GameObject.Find("scoreline").SendMessage("OnTriggerEnter", car);
 		for (int i = 0; i < 17; i++) GameObject.Frame();
-		var cars = GameObject.all.Select(o => o.name).Where(n => n.EndsWith("(Clone)")).ToList();
-		return $"cars {cars.Count}: {string.Join(" ", cars.TakeLast(2))}; light {(red.enabled ? "red" : "")}{(green.enabled ? "green" : "")}; sound {sound.played?.name}; score {shown.text}";
+		var cars = Spawned();
+		return $"cars {cars.Length}: {string.Join(" ", cars.TakeLast(2).Select(o => o.name))}; light {(red.enabled ? "red" : "")}{(green.enabled ? "green" : "")}; sound {sound.played?.name}; score {shown.text}";
 	}
 }

@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -9,7 +8,7 @@ public class GameTests
 	{
 		GameObject.Load(Program.Build());
 		for (int i = 0; i < periods; i++) Program.Step("");
-		return GameObject.all.Where(o => o.name.EndsWith("(Clone)")).ToArray();
+		return Program.Spawned();
 	}
 
 	[Fact]
