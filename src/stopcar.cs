@@ -38,8 +38,8 @@ public class stopcar : MonoBehaviour {
 	/// </summary>
 	void MouseDown() 
 	{
-		maincamera.GetComponent<AudioSource>().audio.clip = signal_sound;
-		maincamera.GetComponent<AudioSource>().audio.Play();
+		maincamera.GetComponent<AudioSource>().clip = signal_sound;
+		maincamera.GetComponent<AudioSource>().Play();
 		if (signal == false)
 		{
 			signal_red.renderer.enabled = false;
@@ -69,7 +69,7 @@ public class stopcar : MonoBehaviour {
 	
 			if (Input.GetMouseButtonDown(0)) 
 			{
-				Ray ray = cam1.camera.ScreenPointToRay(Input.mousePosition);
+				Ray ray = cam1.ScreenPointToRay(Input.mousePosition);
 				RaycastHit hit;
 				if (Physics.Raycast(ray, out hit, 1000)) 
 				{

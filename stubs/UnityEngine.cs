@@ -57,8 +57,6 @@ public class Component
 {
 	public GameObject gameObject;
 	public string tag => gameObject.tag;
-	public Camera camera => gameObject.GetComponent<Camera>();
-	public AudioSource audio => gameObject.GetComponent<AudioSource>();
 	public void SendMessage(string method, SendMessageOptions options) => gameObject.SendMessage(method);
 	internal Component Copy() => (Component)MemberwiseClone();
 }
